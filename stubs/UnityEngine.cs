@@ -72,7 +72,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, UpArrow, LeftArrow, RightArrow, W, A, D
+        UpArrow, LeftArrow, RightArrow, W, A, D
     }
 
     public static class Input
@@ -96,6 +96,12 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key)
         {
             return held.Contains(key) && !heldBefore.Contains(key);
+        }
+
+        //Held in the frame before and not held now
+        public static bool GetKeyUp(KeyCode key)
+        {
+            return heldBefore.Contains(key) && !held.Contains(key);
         }
     }
 

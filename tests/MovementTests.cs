@@ -51,6 +51,10 @@ public class MovementTests
         Assert.Equal(new Vector3(4, 0, 0), rb.velocity);
         Frame(null, left);
         Assert.Equal(new Vector3(-4, 0, 0), rb.velocity);
+
+        //Stops when the key is let go
+        Frame(null);
+        Assert.Equal(new Vector3(0, 0, 0), rb.velocity);
     }
 
     [Theory, MemberData(nameof(Players))]
@@ -67,7 +71,7 @@ public class MovementTests
 
         //No third jump before landing
         Frame(null, left);
-        Frame(null, up);
+        Frame(null, left, up);
         Assert.Equal(new Vector3(-4, 0, 0), rb.velocity);
 
         Frame("OnCollisionStay");

@@ -77,7 +77,7 @@ public class Movement : MonoBehaviour {
 
         }
        
-        if (Input.GetKey(KeyCode.None))
+        if ((Input.GetKeyUp(KeyCode.RightArrow) || Input.GetKeyUp(KeyCode.LeftArrow)) && !Input.GetKey(KeyCode.RightArrow) && !Input.GetKey(KeyCode.LeftArrow))
         {
             rb.velocity = new Vector3(0, 0, 0);
         }

@@ -77,7 +77,7 @@ public class Movement2 : MonoBehaviour {
 
         }
 
-        if (Input.GetKey(KeyCode.None))
+        if ((Input.GetKeyUp(KeyCode.D) || Input.GetKeyUp(KeyCode.A)) && !Input.GetKey(KeyCode.D) && !Input.GetKey(KeyCode.A))
         {
             rb.velocity = new Vector3(0, 0, 0);
         }
