@@ -79,7 +79,7 @@ public class Movement : MonoBehaviour {
        
         if ((Input.GetKeyUp(KeyCode.RightArrow) || Input.GetKeyUp(KeyCode.LeftArrow)) && !Input.GetKey(KeyCode.RightArrow) && !Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.velocity = new Vector3(0, 0, 0);
+            rb.velocity = Vector3.zero;
         }
 
       if (Input.GetKeyDown(KeyCode.UpArrow) && stance < 2f)

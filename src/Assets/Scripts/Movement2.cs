@@ -79,7 +79,7 @@ public class Movement2 : MonoBehaviour {
 
         if ((Input.GetKeyUp(KeyCode.D) || Input.GetKeyUp(KeyCode.A)) && !Input.GetKey(KeyCode.D) && !Input.GetKey(KeyCode.A))
         {
-            rb.velocity = new Vector3(0, 0, 0);
+            rb.velocity = Vector3.zero;
         }
 
         if (Input.GetKeyDown(KeyCode.W) && stance < 2f)
